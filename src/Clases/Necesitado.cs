@@ -1,0 +1,69 @@
+using System;
+
+namespace FarmaNecesidades.Clases
+{
+    class Necesitado
+    {
+
+        private int _cantidad;
+        public int Cantidad
+        {
+            get { return _cantidad; }
+            set { _cantidad = value; }
+        }
+                
+        private string _codigoNac = "";
+        public string CodigoNacional
+        {
+            get { return _codigoNac; }
+            set { _codigoNac = value; }
+        }
+
+        private string _nombre = "";
+        public string Nombre
+        {
+            get { return _nombre; }
+            set { _nombre = value; }
+        }
+
+        private string _nombreLabor = "";
+        public string NombreLaboratorio
+        {
+            get { return _nombreLabor; }
+            set { _nombreLabor = value; }
+        }
+
+        private decimal _precio;
+        public decimal Precio
+        {
+            get { return _precio; }
+            set { _precio = value; }
+        }
+
+        private decimal _pvl;
+        public decimal Pvl
+        {
+            get { return _pvl; }
+            set { _pvl = value; }
+        }
+
+        private decimal _porMax;
+        public decimal PorMax
+        {
+            get { return _porMax; }
+            set { _porMax = value; }
+        }
+
+        private DateTime _fecha = DateTime.Now;
+        public DateTime Fecha
+        {
+            get { return _fecha; }
+            set { _fecha = value; }
+        }
+
+        public Necesitado()
+        {
+        }
+
+    }
+}
