@@ -309,7 +309,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.CellBeginEdit += Grid_CellBeginEdit;
                 grid.CellEndEdit += Grid_CellEndEdit;
                 grid.EditingControlShowing += Grid_EditingControlShowing;
-                grid.CellParsing += Grid_CellParsing;
                 grid.CellValueChanged += Grid_CellValueChanged;
                 grid.CellFormatting += Grid_CellFormatting;
                 grid.DataError += (s, e) => e.ThrowException = false;
@@ -321,6 +320,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (GridColumn c in Columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex))
             {
                 DataGridViewTextBoxColumn col = new DataGridViewTextBoxColumn();
+                col.CellTemplate = new Celda();
                 col.Name = c.Name;
                 col.DataPropertyName = c.FieldName;
                 col.HeaderText = c.Caption;
@@ -385,6 +385,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>
+        /// A cell whose emptied text is no value, and whose number under a numeric mask such as n2
+        /// keeps that many decimals.
+        /// </summary>
+        private class Celda : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                if (Convert.ToString(formattedValue).Trim() == "") return DBNull.Value;
+                object valor = base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+                RepositoryItemTextEdit m = Mascara(OwningColumn.Tag as GridColumn);
+                if (m == null || !(valor is decimal)) return valor;
+                return Math.Round((decimal) valor, m.Mask.EditMask.Length > 1 ? int.Parse(m.Mask.EditMask.Substring(1)) : 0);
+            }
+        }
+
         private static GridColumn Columna(DataGridView grid, int indice)
         {
             return indice < 0 ? null : grid.Columns[indice].Tag as GridColumn;
@@ -424,22 +441,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '-' && !sep.Contains(e.KeyChar))
                 e.Handled = true;
-        }
-
-        // A numeric mask such as n2 takes numbers only, rounded to its decimals.
-        private void Grid_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
-        {
-            RepositoryItemTextEdit m = Mascara(Columna(_grid, e.ColumnIndex));
-            if (m == null) return;
-            decimal d;
-            string texto = Convert.ToString(e.Value).Trim();
-            if (texto == "")
-                e.Value = DBNull.Value;
-            else if (decimal.TryParse(texto, NumberStyles.Number, CultureInfo.CurrentCulture, out d))
-                e.Value = Math.Round(d, m.Mask.EditMask.Length > 1 ? int.Parse(m.Mask.EditMask.Substring(1)) : 0);
-            else
-                return;
-            e.ParsingApplied = true;
         }
 
         private void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)

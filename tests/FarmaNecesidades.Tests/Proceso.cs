@@ -19,20 +19,22 @@ namespace FarmaNecesidades.Tests
     static class Proceso
     {
         private static Process servidor;
+        private static string url;
 
         public static void Ejecutar(Action cuerpo)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono",
-                "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FarmaNecesidades.Tests.exe") + "\" " + cuerpo.Method.DeclaringType.FullName + " " + cuerpo.Method.Name);
+                "--debug \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FarmaNecesidades.Tests.exe") + "\" " + cuerpo.Method.DeclaringType.FullName + " " + cuerpo.Method.Name);
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
             using (Process p = Process.Start(psi))
             {
-                System.Threading.Tasks.Task<string> error = p.StandardError.ReadToEndAsync();
-                string salida = p.StandardOutput.ReadToEnd();
-                if (!p.WaitForExit(120000)) p.Kill();
-                Assert.True(p.HasExited && p.ExitCode == 0, salida + error.Result);
+                System.Threading.Tasks.Task<string> salida = p.StandardOutput.ReadToEndAsync();
+                p.StandardError.ReadToEndAsync();
+                bool fin = p.WaitForExit(120000);
+                if (!fin) p.Kill();
+                Assert.True(fin && p.ExitCode == 0, fin ? salida.Result : "Sin terminar a los 120 s");
             }
         }
 
@@ -40,6 +42,8 @@ namespace FarmaNecesidades.Tests
         static void Main(string[] args)
         {
             int codigo = 1;
+            // As Program.Main does.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             string dir = Path.Combine(Path.GetTempPath(), "fn-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.CurrentDirectory = dir;
@@ -58,22 +62,24 @@ namespace FarmaNecesidades.Tests
         }
 
         /// <summary>
-        /// Starts the service stand-in on a free localhost port over a copy of its data file in the
-        /// working folder, and returns its address.
+        /// Starts the service stand-in, once, on a free localhost port over a copy of its data file in
+        /// the working folder, and returns its address.
         /// </summary>
         public static string Servidor()
         {
+            if (servidor != null) return url;
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             File.Copy(Path.Combine(bin, "datos.xml"), "datos.xml", true);
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int puerto = ((IPEndPoint) l.LocalEndpoint).Port;
             l.Stop();
-            string url = "http://localhost:" + puerto + "/ServicioFN/";
+            url = "http://localhost:" + puerto + "/ServicioFN/";
             ProcessStartInfo psi = new ProcessStartInfo("mono",
                 "\"" + Path.Combine(bin, "ServicioFN.exe") + "\" " + url + " \"" + Path.GetFullPath("datos.xml") + "\"");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
             servidor = Process.Start(psi);
             Assert.StartsWith("Servicio escuchando", servidor.StandardOutput.ReadLine());
             return url;
@@ -104,27 +110,32 @@ namespace FarmaNecesidades.Tests
         }
 
         /// <summary>
-        /// Answers the next modal dialog (a message box, a file dialog) as a user would, once it shows,
-        /// with the given result, after letting the caller look at it; returns what it showed.
+        /// Answers the next modal dialogs (message boxes, dialogs of the program) as a user would,
+        /// each with its action in turn, and returns what they showed.
         /// </summary>
-        public static Func<string> Responder(DialogResult resultado, Action<Form> antes = null)
+        public static Func<string> Responder(params Action<Form>[] acciones)
         {
-            string visto = null;
+            System.Collections.Generic.List<string> vistos = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<Form> atendidos = Application.OpenForms.Cast<Form>().ToList();
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
-            Form[] abiertos = Application.OpenForms.Cast<Form>().ToArray();
             t.Tick += (s, e) =>
             {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && !abiertos.Contains(x));
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && !atendidos.Contains(x));
                 if (f == null) return;
-                t.Stop();
+                atendidos.Add(f);
                 // Mono's message box draws its text, kept in msgbox_text, instead of a label.
-                visto = f.Text + "|" + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f)
-                        + "|" + string.Join("|", Todos(f).Select(c => c.Text));
-                antes?.Invoke(f);
-                f.DialogResult = resultado;
+                vistos.Add(f.Text + "|" + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f)
+                           + "|" + string.Join("|", Todos(f).Select(c => c.Text)));
+                if (vistos.Count == acciones.Length) t.Stop();
+                acciones[vistos.Count - 1](f);
             };
             t.Start();
-            return () => visto;
+            return () => string.Join("\n", vistos);
+        }
+
+        public static Action<Form> Con(DialogResult resultado)
+        {
+            return f => f.DialogResult = resultado;
         }
 
         public static System.Collections.Generic.IEnumerable<Control> Todos(Control c)

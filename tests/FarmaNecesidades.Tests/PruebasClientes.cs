@@ -44,7 +44,7 @@ namespace FarmaNecesidades.Tests
                 Campo<TextBox>(frm, "txtUsuario").Text = c[1];
                 Campo<TextBox>(frm, "txtPass").Text = c[2];
                 Campo<Button>(frm, "btnAdd").PerformClick();
-                Func<string> visto = Responder(DialogResult.OK);
+                Func<string> visto = Responder(Con(DialogResult.OK));
                 Campo<Button>(frm, "btnComprobar").PerformClick();
                 Assert.Contains(c[2] == "mala" ? "incorrectos" : "aceptados", visto());
             }
