@@ -388,13 +388,12 @@ namespace FarmaNecesidades
             if (act && cmbCliente.SelectedIndex > -1)
                 try
                 {
-                    fdExcel.InitialDirectory = System.Configuration.ConfigurationManager.AppSettings["CarpetaInicial"];
+                    fdExcel.InitialDirectory = config.AppSettings.Settings["CarpetaInicial"].Value;
                     if (fdExcel.ShowDialog() != DialogResult.Cancel)
                     {
                         if (File.Exists(fdExcel.FileName))
                         {
-                            System.Configuration.ConfigurationManager.AppSettings["CarpetaInicial"] =
-                                fdExcel.FileName.Substring(0, fdExcel.FileName.LastIndexOf('\\'));
+                            config.AppSettings.Settings["CarpetaInicial"].Value = Path.GetDirectoryName(fdExcel.FileName);
                             string colC = config.AppSettings.Settings["ImpColCod"].Value;
                             string colO = config.AppSettings.Settings["ImpColCant"].Value;
                             string colP = config.AppSettings.Settings["ImpColPvl"].Value;

@@ -28,13 +28,15 @@ namespace FarmaNecesidades.Tests
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
+            // The program is started in a Spanish culture, as the README says.
+            psi.EnvironmentVariables["LANG"] = "es_ES.UTF-8";
             using (Process p = Process.Start(psi))
             {
                 System.Threading.Tasks.Task<string> salida = p.StandardOutput.ReadToEndAsync();
-                p.StandardError.ReadToEndAsync();
+                System.Threading.Tasks.Task<string> error = p.StandardError.ReadToEndAsync();
                 bool fin = p.WaitForExit(120000);
                 if (!fin) p.Kill();
-                Assert.True(fin && p.ExitCode == 0, fin ? salida.Result : "Sin terminar a los 120 s");
+                Assert.True(fin && p.ExitCode == 0, fin ? salida.Result + error.Result : "Sin terminar a los 120 s");
             }
         }
 
@@ -58,6 +60,8 @@ namespace FarmaNecesidades.Tests
                 Console.WriteLine(ex.InnerException);
             }
             if (servidor != null && !servidor.HasExited) servidor.Kill();
+            // Closed as the program closes its forms; else Mono would dispose them while it exits.
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
             Environment.Exit(codigo);
         }
 

@@ -23,6 +23,18 @@ namespace FarmaNecesidades.Tests
             Assert.Empty(Campo<ToolStripComboBox>(frm, "cmbCliente").Items);
         }
 
+        [Fact]
+        public void SoporteTecnicoMuestraElContacto() => Ejecutar(SoporteTecnico_);
+
+        static void SoporteTecnico_()
+        {
+            frmPrincipal frm = new frmPrincipal();
+            frm.Show();
+            Func<string> visto = Responder(Con(DialogResult.OK));
+            Campo<Button>(frm, "btnContact").PerformClick();
+            Assert.StartsWith("Información de Contacto|Teléfono: 900 00 00 00", visto());
+        }
+
         /// <summary>
         /// The dialog adds two clients, checks one against the service, and on Aceptar they show in
         /// the main window's combo in that order; one deleted later is gone after a restart.

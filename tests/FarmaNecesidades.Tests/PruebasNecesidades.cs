@@ -20,7 +20,7 @@ namespace FarmaNecesidades.Tests
         {
             string url = Servidor();
             GestionClientes.GuardarClientes(usuarios.Select(u => new Cliente
-                { Nombre = "Cliente " + u.Split(':')[0], Url = url, Usuario = u.Split(':')[0], Pass = u.Split(':')[1] }).ToArray());
+                { Nombre = "Cliente/" + u.Split(':')[0], Url = url, Usuario = u.Split(':')[0], Pass = u.Split(':')[1] }).ToArray());
             frmPrincipal frm = new frmPrincipal();
             frm.Show();
             Application.DoEvents();
