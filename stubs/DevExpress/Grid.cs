@@ -260,6 +260,31 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceOddRow { get; set; }
     }
 
+    /// <summary>
+    /// The view's conditions; the grid is drawn again when they change.
+    /// </summary>
+    public class StyleFormatConditionCollection : Collection<StyleFormatCondition>
+    {
+        private readonly GridView _view;
+
+        internal StyleFormatConditionCollection(GridView view)
+        {
+            _view = view;
+        }
+
+        protected override void InsertItem(int index, StyleFormatCondition item)
+        {
+            base.InsertItem(index, item);
+            _view.EndDataUpdate();
+        }
+
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            _view.EndDataUpdate();
+        }
+    }
+
     public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
 
     public class RowCellStyleEventArgs : EventArgs
@@ -286,6 +311,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             Columns = new GridColumnCollection(this);
+            FormatConditions = new StyleFormatConditionCollection(this);
         }
 
         public GridColumnCollection Columns { get; }
@@ -293,7 +319,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
-        public List<StyleFormatCondition> FormatConditions { get; } = new List<StyleFormatCondition>();
+        public StyleFormatConditionCollection FormatConditions { get; }
 
         public event RowCellStyleEventHandler RowCellStyle;
         public event CellValueChangedEventHandler CellValueChanged;
