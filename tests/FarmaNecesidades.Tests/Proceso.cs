@@ -21,7 +21,7 @@ namespace FarmaNecesidades.Tests
         private static Process servidor;
         private static string url;
 
-        public static void Ejecutar(Action cuerpo)
+        public static void Ejecutar(Action cuerpo, bool otraVez = true)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono",
                 "--debug \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FarmaNecesidades.Tests.exe") + "\" " + cuerpo.Method.DeclaringType.FullName + " " + cuerpo.Method.Name);
@@ -36,6 +36,13 @@ namespace FarmaNecesidades.Tests
                 System.Threading.Tasks.Task<string> error = p.StandardError.ReadToEndAsync();
                 bool fin = p.WaitForExit(120000);
                 if (!fin) p.Kill();
+                // 255 is Mono's own fatal error (seen: GDI+ failing while the finalizer thread disposes
+                // a Windows Forms control), not a failed check: such a run is tried once more.
+                if (fin && p.ExitCode == 255 && otraVez)
+                {
+                    Ejecutar(cuerpo, false);
+                    return;
+                }
                 Assert.True(fin && p.ExitCode == 0, fin ? salida.Result + error.Result : "Sin terminar a los 120 s");
             }
         }

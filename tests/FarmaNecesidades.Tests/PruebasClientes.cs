@@ -47,21 +47,22 @@ namespace FarmaNecesidades.Tests
             string url = Servidor();
             frmPrincipal principal = new frmPrincipal();
             principal.Show();
-            frmClientes frm = new frmClientes();
-            frm.Show();
-            foreach (string[] c in new[] { new[] { "Zeta", "farmacia1", "clave1" }, new[] { "Alfa", "farmacia2", "mala" } })
+            Responder(frm =>
             {
-                Campo<TextBox>(frm, "txtNombre").Text = c[0];
-                Campo<TextBox>(frm, "txtUrl").Text = url;
-                Campo<TextBox>(frm, "txtUsuario").Text = c[1];
-                Campo<TextBox>(frm, "txtPass").Text = c[2];
-                Campo<Button>(frm, "btnAdd").PerformClick();
-                Func<string> visto = Responder(Con(DialogResult.OK));
-                Campo<Button>(frm, "btnComprobar").PerformClick();
-                Assert.Contains(c[2] == "mala" ? "incorrectos" : "aceptados", visto());
-            }
-            Campo<Button>(frm, "btnAceptar").PerformClick();
-            Llamar(principal, "CargarClientes");
+                foreach (string[] c in new[] { new[] { "Zeta", "farmacia1", "clave1" }, new[] { "Alfa", "farmacia2", "mala" } })
+                {
+                    Campo<TextBox>(frm, "txtNombre").Text = c[0];
+                    Campo<TextBox>(frm, "txtUrl").Text = url;
+                    Campo<TextBox>(frm, "txtUsuario").Text = c[1];
+                    Campo<TextBox>(frm, "txtPass").Text = c[2];
+                    Campo<Button>(frm, "btnAdd").PerformClick();
+                    Func<string> visto = Responder(Con(DialogResult.OK));
+                    Campo<Button>(frm, "btnComprobar").PerformClick();
+                    Assert.Contains(c[2] == "mala" ? "incorrectos" : "aceptados", visto());
+                }
+                Campo<Button>(frm, "btnAceptar").PerformClick();
+            });
+            Campo<ToolStripButton>(principal, "tsClientes").PerformClick();
             Assert.Equal(new object[] { "Zeta", "Alfa" }, Campo<ToolStripComboBox>(principal, "cmbCliente").Items.Cast<object>());
 
             GestionClientes gest = new GestionClientes();
