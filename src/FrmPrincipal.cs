@@ -324,7 +324,7 @@ namespace FarmaNecesidades
                 e.Column.Name == "clmPvl" ||
                 e.Column.Name == "clmPorMax" ||
                 e.Column.Name == "clmPrecio")
-                if (e.Value == DBNull.Value || Convert.ToInt32(e.Value) == 0)
+                if (e.Value == DBNull.Value || Convert.ToDecimal(e.Value) == 0)
                     e.DisplayText = "";
         }
 
@@ -716,7 +716,7 @@ namespace FarmaNecesidades
                 e.Column.Name == "clmOAPvl" ||
                 e.Column.Name == "clmOAPorMax" ||
                 e.Column.Name == "clmOAPrecio")
-                if (e.Value == DBNull.Value || Convert.ToInt32(e.Value) == 0)
+                if (e.Value == DBNull.Value || Convert.ToDecimal(e.Value) == 0)
                     e.DisplayText = "";
         }
 

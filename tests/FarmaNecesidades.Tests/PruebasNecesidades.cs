@@ -131,6 +131,11 @@ namespace FarmaNecesidades.Tests
             // A Pvl with no PorMax derives it from the price: Pvl 1.50 and Precio 1.98 give PorMax 32.
             Assert.True(Editar(g, "712345", "clmPvl", 1.5m.ToString()));
             Assert.Equal(32m, Fila(frm, "712345")["clmPorMax"]);
+            // A price under 0.50 shows; a zero shows blank.
+            Assert.True(Editar(g, "712345", "clmPvl", 0.4m.ToString()));
+            Assert.Equal(0.4m.ToString("c2"), Pintado(g, "712345", "clmPvl").Item2);
+            Assert.True(Editar(g, "712345", "clmPvl", "0"));
+            Assert.Equal("", Pintado(g, "712345", "clmPvl").Item2);
             // A cleared Ofertar becomes 0.
             Assert.True(Editar(g, "654321", "clmOfertar", ""));
             Assert.Equal(0, Fila(frm, "654321")["clmOfertar"]);
