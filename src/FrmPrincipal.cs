@@ -336,10 +336,10 @@ namespace FarmaNecesidades
                 {
                     string path = config.AppSettings.Settings["CarpetaExpNece"].Value.ToString();
                     // An empty folder setting writes to the working directory. Otherwise a
-                    // trailing backslash is ensured.
+                    // trailing folder separator is ensured.
                     if (path != "")
-                        if (!path.EndsWith("\\"))
-                            path += "\\";
+                        if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                            path += Path.DirectorySeparatorChar;
 
                     // Any earlier export for this client is deleted before writing.
                     if (File.Exists(path + "Necesidades " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx"))
@@ -735,8 +735,8 @@ namespace FarmaNecesidades
                     // Offers are exported to the same folder setting as needs.
                     string path = config.AppSettings.Settings["CarpetaExpNece"].Value.ToString();
                     if (path != "")
-                        if (!path.EndsWith("\\"))
-                            path += "\\";
+                        if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                            path += Path.DirectorySeparatorChar;
 
                     if (File.Exists(path + "Oferta " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx"))
                         File.Delete(path + "OFerta " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");

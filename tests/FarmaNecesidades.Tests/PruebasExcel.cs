@@ -14,6 +14,15 @@ namespace FarmaNecesidades.Tests
     public class PruebasExcel
     {
         /// <summary>
+        /// Points the form's CarpetaExpNece setting at a folder of the test's own.
+        /// </summary>
+        static void Carpeta(frmPrincipal frm)
+        {
+            Directory.CreateDirectory("exportes");
+            Campo<System.Configuration.Configuration>(frm, "config").AppSettings.Settings["CarpetaExpNece"].Value = "exportes";
+        }
+
+        /// <summary>
         /// Clicks "Imp. Excel" and chooses the file in its dialog as a user would.
         /// </summary>
         static void Importar(frmPrincipal frm, string fichero)
@@ -40,8 +49,8 @@ namespace FarmaNecesidades.Tests
         }
 
         /// <summary>
-        /// "Exp. Excel" writes the shown columns and rows, replacing an earlier file, and that sheet
-        /// with Ofertar filled in imports back.
+        /// "Exp. Excel" writes the shown columns and rows into CarpetaExpNece, replacing an earlier
+        /// file, and that sheet with Ofertar filled in imports back.
         /// </summary>
         [Fact]
         public void ExportarNecesidadesEImportarlasDeVuelta() => Ejecutar(ExportarNecesidades_);
@@ -50,9 +59,10 @@ namespace FarmaNecesidades.Tests
         {
             frmPrincipal frm = Principal(0, "farmacia1:clave1");
             Assert.True(Editar(Rejilla(frm), "698765", "clmOfertar", "4"));
-            File.WriteAllText("Necesidades Cliente_farmacia1.xlsx", "anterior");
+            Carpeta(frm);
+            File.WriteAllText("exportes/Necesidades Cliente_farmacia1.xlsx", "anterior");
             Campo<Button>(frm, "btnExpNece").PerformClick();
-            using (XLWorkbook libro = new XLWorkbook("Necesidades Cliente_farmacia1.xlsx"))
+            using (XLWorkbook libro = new XLWorkbook("exportes/Necesidades Cliente_farmacia1.xlsx"))
             {
                 IXLWorksheet hoja = libro.Worksheet(1);
                 Assert.Equal(new[] { "Código", "Nombre", "Laboratorio", "Pvl", "PorMax", "Precio", "Cant.", "Ofertar", "Fecha" },
@@ -64,7 +74,7 @@ namespace FarmaNecesidades.Tests
                 Assert.Equal(new DateTime(2026, 12, 3, 12, 15, 0), fila.Cell("I").GetDateTime());
             }
             Assert.True(Editar(Rejilla(frm), "698765", "clmOfertar", "0"));
-            Importar(frm, "Necesidades Cliente_farmacia1.xlsx");
+            Importar(frm, "exportes/Necesidades Cliente_farmacia1.xlsx");
             Assert.Equal(4, Fila(frm, "698765")["clmOfertar"]);
             Assert.Equal(3.57m, Fila(frm, "698765")["clmPrecio"]);
             Assert.Equal(0, Fila(frm, "654321")["clmOfertar"]);
@@ -126,8 +136,9 @@ namespace FarmaNecesidades.Tests
                 .LanzarOferta(new[] { new Oferta { CodigoNacional = "661122", Cantidad = 7, Precio = 4.41m } });
             frmPrincipal frm = Principal(0, "farmacia1:clave1");
             Campo<TabControl>(frm, "tcPrincipal").SelectedIndex = 1;
+            Carpeta(frm);
             Campo<Button>(frm, "btnExpOferta").PerformClick();
-            using (XLWorkbook libro = new XLWorkbook("OFerta Cliente_farmacia1.xlsx"))
+            using (XLWorkbook libro = new XLWorkbook("exportes/OFerta Cliente_farmacia1.xlsx"))
             {
                 IXLRow fila = libro.Worksheet(1).Row(2);
                 Assert.Equal("661122", fila.Cell("A").GetString());
