@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -20,9 +21,16 @@ namespace FarmaNecesidades.Tests
     {
         private static Process servidor;
         private static string url;
+        private static IntPtr pantalla;
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(string nombre);
 
         public static void Ejecutar(Action cuerpo, bool otraVez = true)
         {
+            // The display is held open here for the whole run: Xvfb resets once its last client leaves,
+            // and a test process that opens it meanwhile fails with "Could not open display".
+            if (pantalla == IntPtr.Zero) pantalla = XOpenDisplay(null);
             ProcessStartInfo psi = new ProcessStartInfo("mono",
                 "--debug \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FarmaNecesidades.Tests.exe") + "\" " + cuerpo.Method.DeclaringType.FullName + " " + cuerpo.Method.Name);
             psi.UseShellExecute = false;
