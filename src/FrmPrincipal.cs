@@ -30,9 +30,9 @@ namespace FarmaNecesidades
 
         private GestionNecesidades nest;
 
-        private delegate void dlActualizaNecesidad(Necesitado Necesitado);
+        private delegate void dlActualizaNecesidad(GestionNecesidades Gestion, Necesitado Necesitado);
 
-        private delegate void dlCambiarEscrituraColumnas(bool CambiarPrecios);
+        private delegate void dlCambiarEscrituraColumnas(GestionNecesidades Gestion, bool CambiarPrecios);
 
         private delegate void dlLanzaTM();
 
@@ -120,8 +120,9 @@ namespace FarmaNecesidades
 
         private void ActualizarPrincipal()
         {
-            // Cleared first, so Cliente stays null when no client is selected or the lookup fails.
-            nest.Cliente = null;
+            // A new one each load, so Cliente stays null when no client is selected or the lookup
+            // fails, and a refresh begun for an earlier load keeps its own and writes nothing here.
+            nest = new GestionNecesidades();
             dtNece.Rows.Clear();
             dtOfer.Rows.Clear();
             // Keeps the background refresh from writing rows while the tables are cleared and
@@ -164,7 +165,7 @@ namespace FarmaNecesidades
                     Necesitado[] rests = nest.GetNecesidades();
                     // Set before rows are added, so edit rights match the flags just returned for
                     // this client.
-                    CambiarEscrituraColumnas(nest.CambiarPrecios);
+                    CambiarEscrituraColumnas(nest, nest.CambiarPrecios);
                     foreach (Necesitado rest in rests)
                     {
                         // Values the client may not see are stored as 0, and the display-text
@@ -426,13 +427,15 @@ namespace FarmaNecesidades
                                     decimal precio = 0;
                                     decimal pvl = 0;
                                     decimal pmax = 0;
+                                    bool preciosLeidos = true;
                                     try
                                     {
                                         // Dots are turned into commas before Convert parses with
                                         // the current culture. Example: "12.50" becomes "12,50".
                                         // The first failing cell leaves it and every later value
                                         // at 0. Quantity is parsed first, so a bad quantity leaves
-                                        // 0 and the row is skipped.
+                                        // 0 and the row is skipped; a bad price keeps the row's
+                                        // own prices.
                                         if (!tRow.Cell(colO).IsEmpty())
                                             cant = Convert.ToInt32(tRow.Cell(colO).GetValue<string>().Replace(".", ","));
                                         if (!tRow.Cell(colPr).IsEmpty())
@@ -446,6 +449,7 @@ namespace FarmaNecesidades
                                     }
                                     catch
                                     {
+                                        preciosLeidos = false;
                                     }
 
                                     // Only rows with a positive quantity count.
@@ -461,9 +465,9 @@ namespace FarmaNecesidades
                                                 if (cant > (int) arts[0]["clmCantidad"])
                                                     cant = (int) arts[0]["clmCantidad"];
                                             // Prices from the sheet replace the row values only
-                                            // when the client may change prices. Empty cells then
-                                            // write 0.
-                                            if (nest.CambiarPrecios)
+                                            // when the client may change prices and they all read.
+                                            // Empty cells then write 0.
+                                            if (nest.CambiarPrecios && preciosLeidos)
                                             {
                                                 arts[0]["clmPvl"] = pvl;
                                                 arts[0]["clmPorMax"] = pmax;
@@ -583,22 +587,24 @@ namespace FarmaNecesidades
         }
 
         /// <summary>
-        /// Runs on a worker thread started by tmUpdate_Tick. Every grid change goes through Invoke,
-        /// and _actGen is checked again before each row, so a client reload that starts mid-run
-        /// stops further rows from being applied.
+        /// Runs on a worker thread started by tmUpdate_Tick, with the GestionNecesidades of the load
+        /// it started in. Every grid change goes through Invoke and is applied only while that load
+        /// is still the current one, so a client reload that comes mid-run stops further rows from
+        /// being applied.
         /// </summary>
         private void ActualizarNecesidades()
         {
+            GestionNecesidades Gestion = nest;
             try
             {
                 if (!_actGen)
                 {
-                    Necesitado[] necs = nest.UpdateNecesidades();
+                    Necesitado[] necs = Gestion.UpdateNecesidades();
                     // Edit rights follow the latest flags before rows are updated.
-                    this.Invoke(new dlCambiarEscrituraColumnas(CambiarEscrituraColumnas), nest.CambiarPrecios);
+                    this.Invoke(new dlCambiarEscrituraColumnas(CambiarEscrituraColumnas), Gestion, Gestion.CambiarPrecios);
                     foreach (Necesitado Necesitado in necs)
                         if (!_actGen)
-                            this.Invoke(new dlActualizaNecesidad(ActualizaNecesidad), Necesitado);
+                            this.Invoke(new dlActualizaNecesidad(ActualizaNecesidad), Gestion, Necesitado);
                 }
             }
             catch
@@ -606,8 +612,15 @@ namespace FarmaNecesidades
             }
 
             // The timer is always restarted here, after success or a swallowed error, so the next
-            // refresh can only start once this one has finished.
-            this.Invoke(new dlLanzaTM(LanzaTM));
+            // refresh can only start once this one has finished. A form closed meanwhile has no
+            // timer to restart.
+            try
+            {
+                this.Invoke(new dlLanzaTM(LanzaTM));
+            }
+            catch
+            {
+            }
         }
 
         private void LanzaTM()
@@ -616,12 +629,14 @@ namespace FarmaNecesidades
         }
 
         /// <summary>
-        /// Runs on the UI thread through Invoke and updates only rows that already exist.
+        /// Runs on the UI thread through Invoke and updates only rows that already exist, of the
+        /// load that Gestion belongs to.
         /// </summary>
-        private void ActualizaNecesidad(Necesitado Necesitado)
+        private void ActualizaNecesidad(GestionNecesidades Gestion, Necesitado Necesitado)
         {
             try
             {
+                if (Gestion != nest) return;
                 DataRow[] rs = dtNece.Select("clmCodigo='" + ("" + Necesitado.CodigoNacional).Replace("'", "''") + "'");
                 if (rs.Length == 1)
                 {
@@ -656,10 +671,12 @@ namespace FarmaNecesidades
             }
         }
 
-        private void CambiarEscrituraColumnas(bool CambiarPrecios)
+        private void CambiarEscrituraColumnas(GestionNecesidades Gestion, bool CambiarPrecios)
         {
             try
             {
+                // Rights of an earlier load are not applied.
+                if (Gestion != nest) return;
                 // Both AllowEdit and ReadOnly are set so the grid neither opens an editor nor
                 // accepts values when prices are locked.
                 clmPrecio.OptionsColumn.AllowEdit = CambiarPrecios;
@@ -722,8 +739,9 @@ namespace FarmaNecesidades
 
         private void btnRefrescar_Click(object sender, EventArgs e)
         {
-            // Runs the same path as a timer tick, including stopping the timer.
-            tmUpdate_Tick(sender, e);
+            // Runs the same path as a timer tick, including stopping the timer. The timer is stopped
+            // while a refresh runs, and then the click starts no second one.
+            if (tmUpdate.Enabled) tmUpdate_Tick(sender, e);
         }
 
         private void btnExpOferta_Click(object sender, EventArgs e)

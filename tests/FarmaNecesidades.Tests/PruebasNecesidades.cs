@@ -189,7 +189,8 @@ namespace FarmaNecesidades.Tests
         }
 
         /// <summary>
-        /// Refrescar applies the service's current quantities: a lower one caps the offer, 0 removes the row.
+        /// Refrescar applies the service's current quantities: a lower one caps the offer, 0 removes the row;
+        /// a refresh of an earlier client is dropped.
         /// </summary>
         [Fact]
         public void RefrescarActualizaCantidades() => Ejecutar(Refrescar_);
@@ -208,6 +209,16 @@ namespace FarmaNecesidades.Tests
             Assert.Equal(5, Fila(frm, "654321")["clmCantidad"]);
             Assert.Equal(5, Fila(frm, "654321")["clmOfertar"]);
             Assert.Equal(12, Fila(frm, "661122")["clmCantidad"]);
+
+            // A refresh begun before the client changes leaves the new client's rows and rights alone.
+            frm = Principal(0, "farmacia1:clave1", "farmacia2:clave2");
+            Campo<Button>(frm, "btnRefrescar").PerformClick();
+            System.Threading.Thread.Sleep(500);
+            Campo<ToolStripComboBox>(frm, "cmbCliente").SelectedIndex = 1;
+            Esperar(() => Campo<System.Windows.Forms.Timer>(frm, "tmUpdate").Enabled);
+            Assert.Equal(4, Fila(frm, "654321")["clmCantidad"]);
+            Assert.Equal(0m, Fila(frm, "654321")["clmPrecio"]);
+            Assert.False(Editar(Rejilla(frm), "654321", "clmPvl", "3"));
         }
     }
 }
