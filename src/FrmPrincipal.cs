@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using FarmaNecesidades.Clases;
 
 namespace FarmaNecesidades
@@ -274,8 +273,8 @@ namespace FarmaNecesidades
                     if (!nest.AdmiteExcesos)
                         if (ofertado > tota)
                             r["clmOfertar"] = tota;
-                    (dgvNece as GridView).BeginDataUpdate();
-                    (dgvNece as GridView).EndDataUpdate();
+                    dgvNece.BeginDataUpdate();
+                    dgvNece.EndDataUpdate();
                 }
                 catch
                 {
@@ -335,7 +334,7 @@ namespace FarmaNecesidades
             {
                 if (dtNece.Rows.Count > 0)
                 {
-                    string path = config.AppSettings.Settings["CarpetaExpNece"].Value.ToString();
+                    string path = config.AppSettings.Settings["CarpetaExpNece"].Value;
                     // An empty folder setting writes to the working directory. Otherwise a
                     // trailing folder separator is ensured.
                     if (path != "")
@@ -346,12 +345,11 @@ namespace FarmaNecesidades
                     if (File.Exists(path + "Necesidades " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx"))
                         File.Delete(path + "Necesidades " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");
 
-                    (dgvNece as GridView).ExportToXlsx(path + "Necesidades " + ReplaceInvalidChars(nest.Cliente.Nombre) +
-                                                       ".xlsx");
+                    dgvNece.ExportToXlsx(path + "Necesidades " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");
 
                     // AbrirAlExportar must parse as a boolean. If it does not, the error appears
                     // after the file is already written.
-                    if (Convert.ToBoolean(config.AppSettings.Settings["AbrirAlExportar"].Value.ToString()))
+                    if (Convert.ToBoolean(config.AppSettings.Settings["AbrirAlExportar"].Value))
                         System.Diagnostics.Process.Start(path + "Necesidades " +
                                                           ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");
                 }
@@ -751,7 +749,7 @@ namespace FarmaNecesidades
                 if (dtOfer.Rows.Count > 0)
                 {
                     // Offers are exported to the same folder setting as needs.
-                    string path = config.AppSettings.Settings["CarpetaExpNece"].Value.ToString();
+                    string path = config.AppSettings.Settings["CarpetaExpNece"].Value;
                     if (path != "")
                         if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
                             path += Path.DirectorySeparatorChar;
@@ -759,10 +757,9 @@ namespace FarmaNecesidades
                     if (File.Exists(path + "Oferta " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx"))
                         File.Delete(path + "OFerta " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");
 
-                    (dgvOfer as GridView).ExportToXlsx(path + "OFerta " + ReplaceInvalidChars(nest.Cliente.Nombre) +
-                                                       ".xlsx");
+                    dgvOfer.ExportToXlsx(path + "OFerta " + ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");
 
-                    if (Convert.ToBoolean(config.AppSettings.Settings["AbrirAlExportar"].Value.ToString()))
+                    if (Convert.ToBoolean(config.AppSettings.Settings["AbrirAlExportar"].Value))
                         System.Diagnostics.Process.Start(path + "OFerta " +
                                                           ReplaceInvalidChars(nest.Cliente.Nombre) + ".xlsx");
                 }

@@ -200,7 +200,7 @@ namespace FarmaNecesidades.Clases
             {
                 servFN.Oferta o2 = new servFN.Oferta();
                 o2.CodigoNacional = o.CodigoNacional;
-                o2.Cantidad = Convert.ToDecimal(o.Cantidad);
+                o2.Cantidad = o.Cantidad;
                 o2.Precio = o.Precio;
                 o2.Pvl = o.Pvl;
                 o2.PorMax = o.PorMax;

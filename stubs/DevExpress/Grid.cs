@@ -226,16 +226,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 }
 
-namespace DevExpress.XtraGrid.Views.Layout
-{
-    /// <summary>
-    /// Named by a using line of frmPrincipal only.
-    /// </summary>
-    public class LayoutView : BaseView
-    {
-    }
-}
-
 namespace DevExpress.XtraGrid.Views.Grid
 {
     public class GridViewAppearances
