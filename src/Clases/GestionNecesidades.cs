@@ -209,13 +209,10 @@ namespace FarmaNecesidades.Clases
 
             RespuestaOferta r = serv.LanzarOferta(_cliente.Usuario, _cliente.Pass, oList.ToArray());
 
-            bool correcto;
-            if (r.Correcto)                
-                correcto = true;                    
-            else                
+            if (!r.Correcto)
                 throw new Exception(r.Errores[0]);
-            
-            return correcto;
+
+            return true;
         }
 
         /// <summary>
