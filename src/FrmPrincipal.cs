@@ -87,14 +87,14 @@ namespace FarmaNecesidades
             dgOfertaActiva.DataSource = dtOfer;
 
             // The callback is process-wide and covers every HTTPS connection the app opens.
-            System.Net.ServicePointManager.ServerCertificateValidationCallback = AcceptAllCertifications;
+            System.Net.ServicePointManager.ServerCertificateValidationCallback = AcceptValidCertificates;
         }
 
         /// <summary>
         /// Returns true only when there are no policy errors, so a certificate is accepted exactly
         /// when standard validation passes.
         /// </summary>
-        public bool AcceptAllCertifications(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
+        public bool AcceptValidCertificates(object sender, X509Certificate certification, X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
@@ -161,23 +161,23 @@ namespace FarmaNecesidades
                         tcPrincipal.TabPages.Remove(tpOfertaActiva);
                     }
 
-                    Necesitado[] rests = nest.GetNecesidades();
+                    Necesitado[] necs = nest.GetNecesidades();
                     // Set before rows are added, so edit rights match the flags just returned for
                     // this client.
                     CambiarEscrituraColumnas(nest, nest.CambiarPrecios);
-                    foreach (Necesitado rest in rests)
+                    foreach (Necesitado nec in necs)
                     {
                         // Values the client may not see are stored as 0, and the display-text
                         // handler shows 0 as blank. Ofertar always starts at 0.
-                        dtNece.Rows.Add(rest.CodigoNacional,
-                            rest.Nombre,
-                            nest.VerPvl ? rest.Pvl : 0,
-                            nest.VerPorMax ? rest.PorMax : 0,
-                            nest.VerPrecio ? rest.Precio : 0,
-                            rest.Cantidad,
+                        dtNece.Rows.Add(nec.CodigoNacional,
+                            nec.Nombre,
+                            nest.VerPvl ? nec.Pvl : 0,
+                            nest.VerPorMax ? nec.PorMax : 0,
+                            nest.VerPrecio ? nec.Precio : 0,
+                            nec.Cantidad,
                             0,
-                            rest.Fecha,
-                            rest.NombreLaboratorio);
+                            nec.Fecha,
+                            nec.NombreLaboratorio);
                     }
                 }
                 catch (Exception ex)
@@ -266,13 +266,13 @@ namespace FarmaNecesidades
                     }
 
                     int ofertado = (int) r["clmOfertar"];
-                    int tota = (int) r["clmCantidad"];
+                    int total = (int) r["clmCantidad"];
                     if (ofertado < 0) ofertado = 0;
                     // Without excess allowed, the offer is capped at the needed quantity. Example:
                     // Ofertar 15 against Cantidad 10 becomes 10.
                     if (!nest.AdmiteExcesos)
-                        if (ofertado > tota)
-                            r["clmOfertar"] = tota;
+                        if (ofertado > total)
+                            r["clmOfertar"] = total;
                     dgvNece.BeginDataUpdate();
                     dgvNece.EndDataUpdate();
                 }
@@ -654,13 +654,13 @@ namespace FarmaNecesidades
                         rs[0]["clmFecha"] = Necesitado.Fecha;
                         rs[0]["clmNombreLab"] = Necesitado.NombreLaboratorio;
                         int ofertado = (int) rs[0]["clmOfertar"];
-                        int tota = (int) rs[0]["clmCantidad"];
+                        int total = (int) rs[0]["clmCantidad"];
                         if (ofertado < 0) ofertado = 0;
                         // Refreshed needs can drop below the offer. Example: Ofertar 8 with a new
                         // Cantidad of 5 becomes 5 when excess is not allowed.
                         if (!nest.AdmiteExcesos)
-                            if (ofertado > tota)
-                                rs[0]["clmOfertar"] = tota;
+                            if (ofertado > total)
+                                rs[0]["clmOfertar"] = total;
                     }
                 }
             }
